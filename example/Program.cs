@@ -84,7 +84,7 @@ public static class Program {
 		var banner = GameObject.Find ("_GameManager").GetComponent<GoogleMobileAdsDemoScript> ().bannerView;
 		var game = GameObject.FindGameObjectWithTag ("game");
 		Console.WriteLine (Engine.levels[Application.loadedLevel].name + ": "
-			+ string.Join (", ", Engine.objects.Where (o => o.activeSelf).Select (o => o.name))
+			+ string.Join (", ", Engine.ActiveObjects ().Select (o => o.name))
 			+ "; volume " + AudioListener.volume + "; banner " + (banner != null && banner.shown ? "shown" : "hidden")
 			+ (game ? "; trailerParked " + game.GetComponent<game> ().trailerParked : "") + (Engine.quit ? "; quit" : ""));
 	}

@@ -45,10 +45,9 @@ namespace UnityEngine {
 		public void SetActive (bool value) { activeSelf = value; }
 		public T AddComponent<T> () where T : MonoBehaviour, new () { T component = new T { gameObject = this }; components.Add (component); return component; }
 		public T GetComponent<T> () where T : MonoBehaviour { return components.OfType<T> ().FirstOrDefault (); }
-		public static GameObject Find (string name) { return Active ().FirstOrDefault (o => o.name == name); }
+		public static GameObject Find (string name) { return Engine.ActiveObjects ().FirstOrDefault (o => o.name == name); }
 		public static GameObject FindGameObjectWithTag (string tag) { return FindGameObjectsWithTag (tag).FirstOrDefault (); }
-		public static GameObject[] FindGameObjectsWithTag (string tag) { return Active ().Where (o => o.tag == tag).ToArray (); }
-		static IEnumerable<GameObject> Active () { return Engine.objects.Where (o => o.activeSelf); }
+		public static GameObject[] FindGameObjectsWithTag (string tag) { return Engine.ActiveObjects ().Where (o => o.tag == tag).ToArray (); }
 		public static implicit operator bool (GameObject o) { return o != null; }
 	}
 
@@ -80,11 +79,11 @@ namespace UnityEngine {
 	public static class Engine {
 		public static (string name, Action build)[] levels;
 		public static List<GameObject> objects = new List<GameObject> ();
-		public static int requested = -1;
+		internal static int requested = -1;
 		public static bool quit;
 		public static string openedURL;
 		public static float time;
-		public static HashSet<KeyCode> keysUp = new HashSet<KeyCode> ();
+		internal static HashSet<KeyCode> keysUp = new HashSet<KeyCode> ();
 		static HashSet<KeyCode> released = new HashSet<KeyCode> ();
 		static List<(float wake, IEnumerator routine)> coroutines = new List<(float, IEnumerator)> ();
 
@@ -102,9 +101,9 @@ namespace UnityEngine {
 
 		public static void Run (float seconds) { for (float end = time + seconds; time < end;) Frame (); }
 
-		public static IEnumerable<MonoBehaviour> ActiveComponents () {
-			return objects.Where (o => o.activeSelf).SelectMany (o => o.components).ToList ();
-		}
+		public static IEnumerable<GameObject> ActiveObjects () { return objects.Where (o => o.activeSelf); }
+
+		public static IEnumerable<MonoBehaviour> ActiveComponents () { return ActiveObjects ().SelectMany (o => o.components).ToList (); }
 
 		public static void Frame () {
 			time += Time.deltaTime;
