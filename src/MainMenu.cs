@@ -16,18 +16,14 @@ public class MainMenu : MonoBehaviour {
 
 	// Levels are loaded by name, so don't change the level names.
 	public virtual void LoadLevel (string level){
-		// The level load runs in the same call, so the fade coroutine may not finish before the
-		// scene changes.
-		StartCoroutine ( FadeOut () );
-		// Load the level by name.
-		Application.LoadLevel(level);
+		StartCoroutine ( FadeOut (level) );
 	}
 	
 	/// <summary>
 	/// Needs an object named "_GameManager" carrying Fading; the wait is the fade time plus two
-	/// seconds.
+	/// seconds, then the level loads.
 	/// </summary>
-	public virtual IEnumerator  FadeOut (){
+	public virtual IEnumerator  FadeOut (string level){
 		
 		// Fade to image and grab the fade time.
 		float fadeTime = GameObject.Find ("_GameManager").GetComponent<Fading>().BeginFade (1);
@@ -36,6 +32,8 @@ public class MainMenu : MonoBehaviour {
 		yield return new WaitForSeconds( fadeTime);
 		yield return new WaitForSeconds (2.0f);
 		
+		// Load the level by name.
+		Application.LoadLevel(level);
 	}
 
 	public virtual void MyAppsPlayStore () {

@@ -30,7 +30,9 @@ public class GameTests {
 		Get<MainMenu> ().LoadLevel ("Level1");
 		fading.Update ();
 		Assert.True (fading.alpha > 0);
-		Engine.Frame ();
+		Engine.Run (1 / fading.fadeSpeed + 1.9f);
+		Assert.Equal (1, Application.loadedLevel);
+		Engine.Run (0.2f);
 		Assert.Equal (2, Application.loadedLevel);
 		var level = Get<MainMenu> ();
 		level.RestartLevel ();
