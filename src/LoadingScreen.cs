@@ -6,7 +6,7 @@ public class LoadingScreen : MonoBehaviour {
 		/// <summary>
 		/// Starts true, so Update does nothing until ShowLoadingScreen has run once.
 		/// </summary>
-		private bool isLoadingScreenOn = true;
+		private bool isLoadingScreenOff = true;
 
 	public virtual void Awake () {	
 
@@ -19,7 +19,7 @@ public class LoadingScreen : MonoBehaviour {
 		
 		// After the first call the loading screen is re-asserted every frame, hiding the levels
 		// panel again if anything reopens it.
-		if(isLoadingScreenOn == false) {
+		if(isLoadingScreenOff == false) {
 			ShowLoadingScreen ();
 		}
 	}
@@ -28,7 +28,7 @@ public class LoadingScreen : MonoBehaviour {
 	public virtual void ShowLoadingScreen () {
 		levelsPanel.SetActive (false);
 		loadingScreen.SetActive (true);
-		isLoadingScreenOn = false;
+		isLoadingScreenOff = false;
 	}
 
 }

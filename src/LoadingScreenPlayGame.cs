@@ -6,7 +6,7 @@ public class LoadingScreenPlayGame : MonoBehaviour {
 		public GameObject FailedScreen;
 		public GameObject WinScreen;
 		public GameObject loadingScreen;
-		private bool isLoadingScreenOn = true;
+		private bool isLoadingScreenOff = true;
 
 	public virtual void Awake () {	
 			
@@ -23,7 +23,7 @@ public class LoadingScreenPlayGame : MonoBehaviour {
 		
 		// Once loading has begun, every frame forces all four overlays off and the loading screen
 		// on.
-		if(isLoadingScreenOn == false) {
+		if(isLoadingScreenOff == false) {
 			ShowLoadingScreen ();
 		}
 	}
@@ -36,7 +36,7 @@ public class LoadingScreenPlayGame : MonoBehaviour {
 		FailedScreen.SetActive (false);
 		WinScreen.SetActive (false);
 		loadingScreen.SetActive (true);
-		isLoadingScreenOn = false;
+		isLoadingScreenOff = false;
 	}
 
 }
